@@ -178,8 +178,8 @@ namespace Minecraft_Launcher
 
         /// <summary>
         /// Each entry is keyed by "Style", which must match the numbers handled in DisplayLauncher.
-        /// Entries F, G and H are built but never added to LauncherList, so the list holds styles 0
-        /// to 4 only.
+        /// The list holds styles 0 to 7 in order of release; "Released" bounds each launcher's time
+        /// period for the Default Versions lists.
         /// </summary>
         private void CreateLauncherDictionary()
         {
@@ -192,6 +192,7 @@ namespace Minecraft_Launcher
             LauncherA.Add("Subtitle", "Released with Minecraft Alpha a1.0.0");
             LauncherA.Add("ToolTip", "Released on the 29th of June 2010 alongside Minecraft Alpha 1.0.0, this was the first version of the downloadable launcher.");
             LauncherA.Add("Preview", Properties.Resources.Preview_01);
+            LauncherA.Add("Released", new DateTime(2010, 6, 29));
             LauncherList.Add(LauncherA);
 
             Dictionary<string, object> LauncherB = new Dictionary<string, object>();
@@ -201,6 +202,7 @@ namespace Minecraft_Launcher
             LauncherB.Add("Subtitle", "Released with Minecraft Beta 1.3");
             LauncherB.Add("ToolTip", "Released on the 21st of February 2011 alongside Minecraft Beta 1.3, this is the first redesign of the launcher and introduced the integrated Minecraft News webpage.");
             LauncherB.Add("Preview", Properties.Resources.Preview_02_01);
+            LauncherB.Add("Released", new DateTime(2011, 2, 21));
             LauncherList.Add(LauncherB);
 
             Dictionary<string, object> LauncherC = new Dictionary<string, object>();
@@ -210,6 +212,7 @@ namespace Minecraft_Launcher
             LauncherC.Add("Subtitle", "Released with Minecraft Beta 1.4");
             LauncherC.Add("ToolTip", "Released on the 31st of March 2011 alongside Minecraft Beta 1.4, the logo was updated with the redesigned Minecraft logo.");
             LauncherC.Add("Preview", Properties.Resources.Preview_02_02);
+            LauncherC.Add("Released", new DateTime(2011, 3, 31));
             LauncherList.Add(LauncherC);
 
             Dictionary<string, object> LauncherD = new Dictionary<string, object>();
@@ -219,6 +222,7 @@ namespace Minecraft_Launcher
             LauncherD.Add("Subtitle", "Released with Minecraft 1.6");
             LauncherD.Add("ToolTip", "Released on the 1st of July 2013 and required for the Minecraft 1.6: The Horse Update, this was the third redesign and featured an overhauled package delivery system.");
             LauncherD.Add("Preview", Properties.Resources.Preview_03_01);
+            LauncherD.Add("Released", new DateTime(2013, 7, 1));
             LauncherList.Add(LauncherD);
 
             Dictionary<string, object> LauncherE = new Dictionary<string, object>();
@@ -228,6 +232,7 @@ namespace Minecraft_Launcher
             LauncherE.Add("Subtitle", "Released with Minecraft 1.6.2");
             LauncherE.Add("ToolTip", "Released on the 8th of July 2013 alongside update 1.6.2, this was a facelift of the previous launcher bringing the Play button from the side to the bottom.");
             LauncherE.Add("Preview", Properties.Resources.Preview_03_02);
+            LauncherE.Add("Released", new DateTime(2013, 7, 8));
             LauncherList.Add(LauncherE);
 
             Dictionary<string, object> LauncherF = new Dictionary<string, object>();
@@ -237,6 +242,8 @@ namespace Minecraft_Launcher
             LauncherF.Add("Subtitle", "Released with Minecraft 1.12");
             LauncherF.Add("ToolTip", "Released on the 13th of January 2017, this launcher included a brand new look with Window 10 design elements and an integrated skin editor.");
             LauncherF.Add("Preview", Properties.Resources.Preview_04);
+            LauncherF.Add("Released", new DateTime(2017, 1, 13));
+            LauncherList.Add(LauncherF);
 
             Dictionary<string, object> LauncherG = new Dictionary<string, object>();
             LauncherG.Add("Style", 6);
@@ -245,6 +252,8 @@ namespace Minecraft_Launcher
             LauncherG.Add("Subtitle", "Released with Minecraft 1.14.4");
             LauncherG.Add("ToolTip", "Released on the 24th of June 2019, with a hidden agenda to push Bedrock which is filled with microtransactions and eventually put Java Edition to rest, this was a combined launcher for Java, Bedrock, and other Minecraft spin-offs.");
             LauncherG.Add("Preview", Properties.Resources.Preview_05);
+            LauncherG.Add("Released", new DateTime(2019, 6, 24));
+            LauncherList.Add(LauncherG);
 
             Dictionary<string, object> LauncherH = new Dictionary<string, object>();
             LauncherH.Add("Style", 7);
@@ -253,6 +262,8 @@ namespace Minecraft_Launcher
             LauncherH.Add("Subtitle", "Released with Minecraft 1.20");
             LauncherH.Add("ToolTip", "");
             LauncherH.Add("Preview", Properties.Resources.Preview_06);
+            LauncherH.Add("Released", new DateTime(2023, 6, 7));
+            LauncherList.Add(LauncherH);
         }
 
         public void SelectLauncher(int launcherStyle)

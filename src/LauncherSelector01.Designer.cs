@@ -28,7 +28,7 @@ namespace Minecraft_Launcher
         private Label labelLauncherDefaultVersion;
 
         private Launcher parent;
-        private List<Panel> LauncherPanels;
+        private List<Panel> LauncherPanels = new List<Panel>();
 
         protected override void Dispose(bool disposing)
         {
@@ -268,6 +268,7 @@ namespace Minecraft_Launcher
             this.Shown += new System.EventHandler(this.LauncherSelector01_Shown);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.LauncherSelector01_FormClosed);
             this.Resize += new System.EventHandler(this.LauncherSelector01_Resize);
+            this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.LauncherSelector01_MouseWheel);
             this.panelLauncherList.ResumeLayout(false);
             this.panelLauncher.ResumeLayout(false);
             this.panelLauncher.PerformLayout();

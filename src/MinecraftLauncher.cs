@@ -28,6 +28,7 @@ namespace Minecraft_Launcher
 
         private string minecraftVersionManifestUrl = "https://launchermeta.mojang.com/mc/game/version_manifest_v2.json";
         private string minecraftJavaManifestUrl = "https://launchermeta.mojang.com/v1/products/java-runtime/2ec0cc96c44e5a76b9c8b7c39df7210883d12871/all.json";
+        private string minecraftResourcesUrl = "https://resources.download.minecraft.net/";
 
         private bool is64bit = false;
         private string minecraftJavaRuntimeSystemName = "";
@@ -110,6 +111,21 @@ namespace Minecraft_Launcher
             if (!Directory.Exists(minecraftDirectory))
             {
                 Directory.CreateDirectory(minecraftDirectory);
+            }
+
+            // The download addresses can be pointed elsewhere through settings; unset keeps the
+            // addresses above.
+            if (parent.settingsManager.GetSetting("VersionManifestUrl") != "")
+            {
+                minecraftVersionManifestUrl = parent.settingsManager.GetSetting("VersionManifestUrl");
+            }
+            if (parent.settingsManager.GetSetting("JavaManifestUrl") != "")
+            {
+                minecraftJavaManifestUrl = parent.settingsManager.GetSetting("JavaManifestUrl");
+            }
+            if (parent.settingsManager.GetSetting("ResourcesUrl") != "")
+            {
+                minecraftResourcesUrl = parent.settingsManager.GetSetting("ResourcesUrl");
             }
 
             minecraftVersionManifestCachePath = Path.Combine(minecraftDirectory, "version_manifest_v2.json");
@@ -572,7 +588,9 @@ namespace Minecraft_Launcher
 
         public void backgroundInitialDownloader_DoWork(object sender, DoWorkEventArgs e)
         {
+            backgroundInitialDownloader.ReportProgress(0, "Downloading version list...");
             this.PopulateVersionDictionary(true);
+            backgroundInitialDownloader.ReportProgress(50, "Downloading Java runtimes...");
             this.DownloadJavaRuntimes();
         }
 
@@ -584,7 +602,15 @@ namespace Minecraft_Launcher
 
         public void backgroundInitialDownloader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            parent.FinishedLoading();
+            if (e.Error != null)
+            {
+                parent.Log("Failed to load: " + e.Error.Message);
+                parent.FailedToLoad(e.Error.Message);
+            }
+            else
+            {
+                parent.FinishedLoading();
+            }
         }
 
         private List<String> downloadVersionCodes;
@@ -898,7 +924,7 @@ namespace Minecraft_Launcher
                         if (assetHash.Length > 2)
                         {
                             string assetHashFirst2Chars = assetHash.Substring(0, 2);
-                            string assetUrl = "https://resources.download.minecraft.net/" + assetHashFirst2Chars + "/" + assetHash;
+                            string assetUrl = this.minecraftResourcesUrl + assetHashFirst2Chars + "/" + assetHash;
                             string localObjectPath = this.minecraftAssetsObjectsDirectory + "\\" + assetHashFirst2Chars + "\\" + assetHash;
                             string assetObjectFolder = Path.GetDirectoryName(localObjectPath);
 
@@ -1681,7 +1707,7 @@ namespace Minecraft_Launcher
             String entryAssemblyPath = Assembly.GetEntryAssembly().Location;
             // 7za.exe is looked up next to the entry assembly, and runs with the target folder as
             // its working directory, so "x" extracts there.
-            String workingDirectory = entryAssemblyPath.Substring(0, entryAssemblyPath.LastIndexOf('\\'));
+            String workingDirectory = Path.GetDirectoryName(entryAssemblyPath);
 
             parent.Log("Attempting to unzip: " + arguments);
 
