@@ -40,6 +40,7 @@ namespace Minecraft_Launcher
 
         public string programVersion = "0.1";
         private string updateVersion = "";
+        private static readonly object logLock = new object();
 
 
 
@@ -165,9 +166,13 @@ namespace Minecraft_Launcher
                 timestamp = time.Year.ToString("D4") + "-" + time.Month.ToString("D2") + "-" + time.Day.ToString("D2") + " " + time.Hour.ToString("D2") + ":" + time.Minute.ToString("D2") + ":" + time.Second.ToString("D2");
             }
 
-            StreamWriter streamWriter = new StreamWriter("log.txt", true);
-            streamWriter.WriteLine(timestamp + " " + message);
-            streamWriter.Close();
+            // The UI thread and the background workers both log, so one write at a time.
+            lock (logLock)
+            {
+                StreamWriter streamWriter = new StreamWriter("log.txt", true);
+                streamWriter.WriteLine(timestamp + " " + message);
+                streamWriter.Close();
+            }
         }
 
         public void FailedToLoad(string message)
