@@ -102,7 +102,7 @@ namespace Minecraft_Launcher
             // columnHeaderDownloaded
             // 
             this.columnHeaderDownloaded.Text = "Downloaded";
-            this.columnHeaderDownloaded.Width = 80;
+            this.columnHeaderDownloaded.Width = 90;
             // 
             // columnHeaderPlayed
             // 
