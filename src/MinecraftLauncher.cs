@@ -604,7 +604,6 @@ namespace Minecraft_Launcher
         {
             if (e.Error != null)
             {
-                parent.Log("Failed to load: " + e.Error.Message);
                 parent.FailedToLoad(e.Error.Message);
             }
             else

@@ -36,10 +36,14 @@ namespace Minecraft_Launcher.Tests
             var startInfo = new ProcessStartInfo("mono", "\"" + typeof(ChildLauncher).Assembly.Location + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
             using (Process child = Process.Start(startInfo))
             {
-                string output = child.StandardOutput.ReadToEnd();
-                Assert.True(child.WaitForExit(60000));
+                bool ended = child.WaitForExit(60000);
+                if (!ended)
+                {
+                    child.Kill();
+                }
+                Assert.True(ended, "The launcher did not end");
                 Assert.Equal(0, child.ExitCode);
-                return output;
+                return child.StandardOutput.ReadToEnd();
             }
         }
 
