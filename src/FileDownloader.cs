@@ -59,6 +59,7 @@ namespace Minecraft_Launcher
                         }
                         catch (Exception e)
                         {
+                            response.Close();
                             throw new System.InvalidOperationException("Error reading data from " + UniformResourceLocator + " with error " + e.Message);
                         }
                         return Data;
@@ -67,6 +68,7 @@ namespace Minecraft_Launcher
                     {
                         // This throw sits inside the outer try, so the catch below rewraps it and
                         // the message ends up nested twice.
+                        response.Close();
                         throw new System.InvalidOperationException("Failed to retrieve data from " + UniformResourceLocator + " with error " + response.StatusCode + " " + response.StatusDescription);
                     }
                 }
@@ -83,10 +85,12 @@ namespace Minecraft_Launcher
 
         /// <summary>
         /// Returns false when the file already exists and OverWrite is false. Returns true once the
-        /// body has been streamed to disk. Any failure is rethrown as InvalidOperationException.
+        /// body has been streamed to disk. Any failure is rethrown as InvalidOperationException,
+        /// after a partly written file has been removed.
         /// </summary>
         private bool DownloadFileToPath(string UniformResourceLocator, string FilePath, bool OverWrite)
         {
+            WebResponse Response = null;
             //Try to download the file to the target path
             try
             {
@@ -112,7 +116,7 @@ namespace Minecraft_Launcher
                     }
                     //Request the file
                     WebRequest Request = WebRequest.Create(UniformResourceLocator);
-                    WebResponse Response = Request.GetResponse();
+                    Response = Request.GetResponse();
                     //Stream from buffer
                     Stream ResponseStream = Response.GetResponseStream();
                     long Length = 0;
@@ -149,6 +153,13 @@ namespace Minecraft_Launcher
             }
             catch (Exception e)
             {
+                if (Response != null)
+                {
+                    // The file is written only after the response came, so a file there now is
+                    // this download's, and may be cut short.
+                    Response.Close();
+                    File.Delete(FilePath);
+                }
                 throw new System.InvalidOperationException("Failed to download " + UniformResourceLocator + " with error " + e.Message);
             }
         }

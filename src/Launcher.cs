@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 
@@ -56,7 +57,9 @@ namespace Minecraft_Launcher
             updateChecker.RunWorkerCompleted += updateChecker_RunWorkerCompleted;
             // The update check starts before settingsManager exists. That works only because the
             // completion handler, which reads settings, runs on the UI thread after this
-            // constructor returns.
+            // constructor returns. The worker posts it to this thread's context, which no control
+            // exists yet to have installed, so the Windows Forms one is installed here.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             CheckForUpdates();
 
 
@@ -365,7 +368,7 @@ namespace Minecraft_Launcher
             try
             {
                 var fileDownloader = new FileDownloader();
-                var json = fileDownloader.Download("http://www.norbefen.example/Downloads/downloads.json");
+                var json = fileDownloader.Download("https://www.norbefen.example/Downloads/downloads.json");
                 Dictionary<string, object> data = DeserializeJSON(json);
                 // Deserialising into Dictionary<string, object> leaves nested values as JToken,
                 // which is why the cast works here.
@@ -421,7 +424,7 @@ namespace Minecraft_Launcher
                 DialogResult result = MessageBox.Show("Minecraft Launcher update v" + updateVersion + " is available!" + Environment.NewLine + Environment.NewLine + "Do you want to visit the download page?", "Minecraft Launcher", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
-                    Process.Start("http://www.norbefen.example/Downloads/?id=MinecraftLauncher");
+                    Process.Start("https://www.norbefen.example/Downloads/?id=MinecraftLauncher");
                 }
                 else
                 {

@@ -617,9 +617,13 @@ namespace Minecraft_Launcher
             parent.Log("DownloadVersions(\"" + versionCodes.ToString() + "\")");
 
             // Codes are appended to a queue that the background worker drains. If the worker is
-            // already running, the new codes are picked up by its loop rather than by a new run.
-            // The same code can be queued more than once and is then fetched again.
-            downloadVersionCodes.AddRange(versionCodes);
+            // already running, the new codes are picked up by its loop, or by the run that its
+            // completion starts. The same code can be queued more than once and is then fetched
+            // again.
+            lock (downloadVersionCodes)
+            {
+                downloadVersionCodes.AddRange(versionCodes);
+            }
 
             if (!backgroundVersionDownloader.IsBusy)
             {
@@ -645,7 +649,10 @@ namespace Minecraft_Launcher
             Dictionary<String, String> versionInfo = ParseVersionDownloadManifest(versionCode, versionDataDictionary);
             // Removing the code is what lets the download loop move on. Remove drops only the
             // first matching entry, so a code queued twice is processed twice.
-            downloadVersionCodes.Remove(versionCode);
+            lock (downloadVersionCodes)
+            {
+                downloadVersionCodes.Remove(versionCode);
+            }
 
             return versionInfo;
         }
@@ -1246,6 +1253,10 @@ namespace Minecraft_Launcher
 
         private void backgroundVersionDownloader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error == null && downloadVersionCodes.Count > 0)
+            {
+                backgroundVersionDownloader.RunWorkerAsync();
+            }
             parent.FinishedDownloading();
         }
 
@@ -1739,9 +1750,12 @@ namespace Minecraft_Launcher
                     resultOutput = (resultOutput + unZipProcess.StandardOutput.ReadLine() + Environment.NewLine);
                 }
 
+                unZipProcess.WaitForExit();
+                unZipProcess.Close();
                 return resultOutput;
-            } catch
+            } catch (Exception e)
             {
+                parent.Log("Unable to unzip: " + e.Message);
                 return null; 
             } 
         }

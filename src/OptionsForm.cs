@@ -221,7 +221,7 @@ namespace Minecraft_Launcher
             {
                 // Download list of releases
                 FileDownloader downloader = new FileDownloader();
-                string Contents = downloader.Download("http://www.norbefen.com/Downloads/downloads.json");
+                string Contents = downloader.Download("https://www.norbefen.com/Downloads/downloads.json");
 
                 // Deserialize json contents
                 Dictionary<String, Object> Info = DeserializeJSON(Contents);
@@ -277,7 +277,7 @@ namespace Minecraft_Launcher
                             if (OpenPage == DialogResult.Yes)
                             {
                                 // Launch browser to download page
-                                Process.Start("http://www.norbefen.com/Downloads/?id=MinecraftLauncher");
+                                Process.Start("https://www.norbefen.com/Downloads/?id=MinecraftLauncher");
                             }
                         }
                         else

@@ -3,7 +3,10 @@
 files, asset index and objects, libraries and Java runtimes, and the NorbeFen site's
 Downloads/downloads.json. The data is made up and small; every SHA1 and size is worked out from the
 bytes served. It listens on 127.0.0.1 at the port it is given, and answers both 'GET /path' and the
-proxy form 'GET http://host/path', so that the NorbeFen requests reach it through http_proxy.
+proxy form 'GET http://host/path'; the NorbeFen site's https requests reach it through http_proxy as
+'CONNECT', and it answers them itself over TLS with a certificate it makes (bin/stub-cert.pem), which
+a run adds to the launcher's Mono trust store with 'cert-sync --user'. /cut-short is a download that
+breaks off midway.
 
 Usage: server.py PORT [LAUNCHER_VERSION]   (LAUNCHER_VERSION: the version in downloads.json, 0.1)
 """
@@ -11,6 +14,7 @@ import hashlib
 import io
 import json
 import os
+import ssl
 import subprocess
 import sys
 import zipfile
@@ -53,6 +57,16 @@ if not os.path.exists(javaw) or os.path.getmtime(javaw) < os.path.getmtime(os.pa
     subprocess.run(["mcs", "-out:" + javaw, os.path.join(here, "javaw.cs")], check=True)
 with open(javaw, "rb") as f:
     javaw_bytes = f.read()
+
+# The certificate that the stand-in answers the NorbeFen site's https requests with.
+cert, key = os.path.join(here, "bin", "stub-cert.pem"), os.path.join(here, "bin", "stub-key.pem")
+if not os.path.exists(cert):
+    subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650", "-keyout", key,
+                    "-out", cert, "-subj", "/CN=Stand-in download server", "-addext", "basicConstraints=critical,CA:TRUE",
+                    "-addext", "subjectAltName=DNS:www.norbefen.com,DNS:www.norbefen.example"],
+                   check=True, capture_output=True)
+tls = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+tls.load_cert_chain(cert, key)
 
 runtimes = {}
 for runtime in ["java-runtime-alpha", "java-runtime-beta", "java-runtime-gamma", "jre-legacy"]:
@@ -119,7 +133,25 @@ serve("/Downloads/downloads.json", {"downloads": [{"id": "MinecraftLauncher", "v
 
 
 class Handler(BaseHTTPRequestHandler):
+    def do_CONNECT(self):
+        self.send_response(200)
+        self.end_headers()
+        self.request = tls.wrap_socket(self.connection, server_side=True)
+        self.setup()
+        self.close_connection = False
+        while not self.close_connection:
+            self.handle_one_request()
+
     def do_GET(self):
+        if urlsplit(self.path).path == "/cut-short":
+            # A chunked body that ends inside its first chunk, as a download broken off midway does.
+            self.protocol_version = "HTTP/1.1"
+            self.send_response(200)
+            self.send_header("Transfer-Encoding", "chunked")
+            self.end_headers()
+            self.wfile.write(b"1000\r\n" + b"x" * 1024)
+            self.close_connection = True
+            return
         data = files.get(urlsplit(self.path).path)
         self.send_response(200 if data is not None else 404)
         self.send_header("Content-Length", str(len(data or b"")))

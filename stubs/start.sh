@@ -1,7 +1,8 @@
 #!/bin/sh
 # Starts the launcher on the stand-ins: builds it if needed, puts the 7za stand-in beside it as 7za.exe,
 # starts the stand-in download server (server.py), gives the launcher a settings folder of its own
-# whose settings point at the server, and stops the server when the launcher ends.
+# whose settings point at the server and whose Mono trust store holds the server's certificate, and
+# stops the server when the launcher ends.
 # Scratch folder (settings, game folder, log.txt, the game stand-in's javaw-launch.txt): $RUN_DIR,
 # default run/ in the repository. Port: $STUB_PORT, default 8765.
 set -e
@@ -20,6 +21,7 @@ trap 'kill $server' EXIT
 until python3 -c "import urllib.request; urllib.request.urlopen('http://127.0.0.1:$port/Downloads/downloads.json')" 2>/dev/null; do sleep 0.2; done
 
 mkdir -p "$run/NorbeFen/MinecraftLauncher"
+XDG_CONFIG_HOME="$run" cert-sync --quiet --user "$here/bin/stub-cert.pem"
 python3 - "$run" "$port" <<'PY'
 import json, os, sys
 run, port = sys.argv[1], sys.argv[2]

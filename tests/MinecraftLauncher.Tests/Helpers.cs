@@ -14,7 +14,7 @@ namespace Minecraft_Launcher.Tests
 {
     /// <summary>
     /// Starts the stand-in download server (stubs/server.py) once for all the tests, with a launcher
-    /// update 0.2 in downloads.json, and sends the program's plain-http requests through it.
+    /// update 0.2 in downloads.json, and sends the program's requests to other hosts through it.
     /// </summary>
     public class StubServer : IDisposable
     {
@@ -35,8 +35,9 @@ namespace Minecraft_Launcher.Tests
         }
 
         /// <summary>
-        /// A fresh settings folder and working directory, with settings that point the launcher at
-        /// the server, a game folder of its own and the update 0.2 declined, then the given pairs.
+        /// A fresh settings folder and working directory, whose Mono trust store holds the server's
+        /// certificate, with settings that point the launcher at the server, a game folder of its
+        /// own and the update 0.2 declined, then the given pairs.
         /// </summary>
         public string NewEnvironment(params string[] settings)
         {
@@ -44,6 +45,7 @@ namespace Minecraft_Launcher.Tests
             Directory.CreateDirectory(directory);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", directory);
             Environment.CurrentDirectory = directory;
+            Process.Start(new ProcessStartInfo("cert-sync", "--quiet --user \"" + Path.Combine(Root, "stubs", "bin", "stub-cert.pem") + "\"") { UseShellExecute = false }).WaitForExit();
             var values = new List<string> { "MinecraftDirectory", Path.Combine(directory, "Minecraft"), "IgnoreUpdate", "0.2",
                 "VersionManifestUrl", Url + "mc/game/version_manifest_v2.json", "JavaManifestUrl", Url + "java/all.json", "ResourcesUrl", Url + "resources/" };
             values.AddRange(settings);

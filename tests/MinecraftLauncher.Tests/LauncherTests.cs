@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Minecraft_Launcher;
 using Xunit;
@@ -54,10 +55,13 @@ namespace Minecraft_Launcher.Tests
             server.NewEnvironment("IgnoreUpdate", "");
             using (var boxes = new MessageBoxes(DialogResult.No, DialogResult.No))
             {
-                new Launcher();
-                Pump(() => boxes.Count == 2);
+                Launcher launcher = new Launcher();
+                int completedOn = 0;
+                Field<BackgroundWorker>(launcher, "updateChecker").RunWorkerCompleted += (sender, e) => completedOn = Thread.CurrentThread.ManagedThreadId;
+                Pump(() => boxes.Count == 2 && completedOn != 0);
                 Assert.StartsWith("Minecraft Launcher update v0.2 is available!", boxes.Texts[0]);
                 Assert.StartsWith("Do you want to be reminded", boxes.Texts[1]);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, completedOn);
             }
             Pump(() => Settings().GetSetting("IgnoreUpdate") == "0.2");
 
@@ -79,7 +83,13 @@ namespace Minecraft_Launcher.Tests
             List<Panel> tiles = Field<List<Panel>>(selector, "LauncherPanels");
             Assert.Equal(8, tiles.Count);
             Call(selector, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
-            Assert.Equal(15, Control<Panel>(selector, "panelLauncherList").VerticalScroll.Value);
+            Panel launcherList = Control<Panel>(selector, "panelLauncherList");
+            Assert.Equal(15, launcherList.VerticalScroll.Value);
+            for (int notch = 0; notch < 100; notch++)
+            {
+                Call(selector, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+            }
+            Assert.InRange(tiles[7].Top, 0, launcherList.ClientSize.Height - tiles[7].Height);
 
             Control<CheckBox>(selector, "checkBoxSkipSelector").Checked = true;
             Control<CheckBox>(selector, "checkBoxReturnToSelector").Checked = false;

@@ -58,6 +58,8 @@ namespace Minecraft_Launcher.Tests
             Assert.Equal("URL cannot be empty", Assert.Throws<InvalidOperationException>(() => fileDownloader.Download("")).Message);
             Assert.StartsWith("Failed to retrieve data from " + server.Url + "missing", Assert.Throws<InvalidOperationException>(() => fileDownloader.Download(server.Url + "missing")).Message);
             Assert.StartsWith("Failed to download", Assert.Throws<InvalidOperationException>(() => fileDownloader.Download(server.Url + "missing", Path.Combine(directory, "missing"), false)).Message);
+            Assert.Throws<InvalidOperationException>(() => fileDownloader.Download(server.Url + "cut-short", Path.Combine(directory, "cut-short"), false));
+            Assert.False(File.Exists(Path.Combine(directory, "cut-short")));
             Assert.False(fileDownloader.Download(server.Url + "Downloads/downloads.json", existing, false));
             Assert.Equal("kept", File.ReadAllText(existing));
             Assert.True(fileDownloader.Download(server.Url + "Downloads/downloads.json", existing, true));
