@@ -207,13 +207,14 @@ namespace Minecraft_Launcher
             // A standard wheel notch of 120 moves 15 pixels. The value is clamped between zero and
             // the last position that still fills the visible part of the list.
             int scroll = panelLauncherList.VerticalScroll.Value + -(e.Delta / 8);
+            int lastScroll = Math.Max(0, panelLauncherList.VerticalScroll.Maximum - panelLauncherList.VerticalScroll.LargeChange + 1);
             if (scroll < 0)
             {
                 panelLauncherList.VerticalScroll.Value = 0;
             }
-            else if (scroll > panelLauncherList.VerticalScroll.Maximum - panelLauncherList.VerticalScroll.LargeChange + 1)
+            else if (scroll > lastScroll)
             {
-                panelLauncherList.VerticalScroll.Value = Math.Max(0, panelLauncherList.VerticalScroll.Maximum - panelLauncherList.VerticalScroll.LargeChange + 1);
+                panelLauncherList.VerticalScroll.Value = lastScroll;
             }
             else
             {
