@@ -124,7 +124,7 @@ namespace Minecraft_Launcher
             this.buttonClose.TabIndex = 8;
             this.buttonClose.Text = "Close";
             this.buttonClose.UseVisualStyleBackColor = true;
-            this.buttonClose.Click += new System.EventHandler(this.button4_Click);
+            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
             // 
             // comboBoxDefaultLauncher
             // 
@@ -138,7 +138,7 @@ namespace Minecraft_Launcher
             this.comboBoxDefaultLauncher.Name = "comboBoxDefaultLauncher";
             this.comboBoxDefaultLauncher.Size = new System.Drawing.Size(316, 23);
             this.comboBoxDefaultLauncher.TabIndex = 3;
-            this.comboBoxDefaultLauncher.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBoxDefaultLauncher.SelectedIndexChanged += new System.EventHandler(this.comboBoxDefaultLauncher_SelectedIndexChanged);
             // 
             // labelDefaultLauncher
             // 
@@ -157,7 +157,7 @@ namespace Minecraft_Launcher
             this.buttonManageVersions.TabIndex = 6;
             this.buttonManageVersions.Text = "Manage Versions...";
             this.buttonManageVersions.UseVisualStyleBackColor = true;
-            this.buttonManageVersions.Click += new System.EventHandler(this.button3_Click);
+            this.buttonManageVersions.Click += new System.EventHandler(this.buttonManageVersions_Click);
             // 
             // checkBoxSkipSelector
             // 
@@ -168,7 +168,7 @@ namespace Minecraft_Launcher
             this.checkBoxSkipSelector.TabIndex = 4;
             this.checkBoxSkipSelector.Text = "Launch straight to default launcher every time";
             this.checkBoxSkipSelector.UseVisualStyleBackColor = true;
-            this.checkBoxSkipSelector.CheckedChanged += new System.EventHandler(this.checkBox5_CheckedChanged);
+            this.checkBoxSkipSelector.CheckedChanged += new System.EventHandler(this.checkBoxSkipSelector_CheckedChanged);
             // 
             // buttonDefaultVersions
             // 
@@ -179,7 +179,7 @@ namespace Minecraft_Launcher
             this.buttonDefaultVersions.TabIndex = 7;
             this.buttonDefaultVersions.Text = "Default Versions...";
             this.buttonDefaultVersions.UseVisualStyleBackColor = true;
-            this.buttonDefaultVersions.Click += new System.EventHandler(this.button6_Click);
+            this.buttonDefaultVersions.Click += new System.EventHandler(this.buttonDefaultVersions_Click);
             // 
             // checkBoxHideUnchronologicalVersions
             // 

@@ -24,7 +24,7 @@ namespace Minecraft_Launcher
         /// <summary>
         /// The combo is refilled from LauncherList in list order, so each item's index is the style
         /// number stored in DefaultLauncherStyle. Setting SelectedIndex below raises
-        /// comboBox1_SelectedIndexChanged, which writes the same value back. A stored value outside
+        /// comboBoxDefaultLauncher_SelectedIndexChanged, which writes the same value back. A stored value outside
         /// "0" to "7" leaves the combo with no selection.
         /// </summary>
         private void OptionsForm_Load(object sender, EventArgs e)
@@ -141,29 +141,29 @@ namespace Minecraft_Launcher
         /// Every control saves its setting as soon as it changes, so closing here saves nothing.
         /// Choosing Cancel does not undo those changes either.
         /// </summary>
-        private void button4_Click(object sender, EventArgs e)
+        private void buttonClose_Click(object sender, EventArgs e)
         {
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonManageVersions_Click(object sender, EventArgs e)
         {
             parent.versionManager.ShowDialog();
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxDefaultLauncher_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Pass selection to main form
                 parent.settingsManager.SetSetting("DefaultLauncherStyle", comboBoxDefaultLauncher.SelectedIndex.ToString());
      
         }
 
-        private void checkBox5_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxSkipSelector_CheckedChanged(object sender, EventArgs e)
         {
              if (this.checkBoxSkipSelector.Checked)
             {
@@ -203,12 +203,12 @@ namespace Minecraft_Launcher
             }
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void buttonDefaultVersions_Click(object sender, EventArgs e)
         {
-            // Create new version manager form
-            DefaultLauncherVersion defaultVersionFormForm = new DefaultLauncherVersion(this.parent);
+            // Create new default versions form
+            DefaultLauncherVersion defaultVersionForm = new DefaultLauncherVersion(this.parent);
             // Show form
-            defaultVersionFormForm.ShowDialog();
+            defaultVersionForm.ShowDialog();
         }
 
         /// <summary>
