@@ -293,38 +293,38 @@ namespace Minecraft_Launcher
             }
             else if (SelectedLauncherStyle == 1)
             {
-                Launcher02 Launcher = new Launcher02(this, false);
-                Launcher.Show();
+                Launcher02 launcher = new Launcher02(this, false);
+                launcher.Show();
             }
             else if (SelectedLauncherStyle == 2)
             {
-                Launcher02 Launcher = new Launcher02(this, true);
-                Launcher.Show();
+                Launcher02 launcher = new Launcher02(this, true);
+                launcher.Show();
             }
             else if (SelectedLauncherStyle == 3)
             {
-                Launcher03 Launcher = new Launcher03(this, false);
-                Launcher.Show();
+                Launcher03 launcher = new Launcher03(this, false);
+                launcher.Show();
             }
             else if (SelectedLauncherStyle == 4)
             {
-                Launcher03 Launcher = new Launcher03(this, true);
-                Launcher.Show();
+                Launcher03 launcher = new Launcher03(this, true);
+                launcher.Show();
             }
             else if (SelectedLauncherStyle == 5)
             {
-                Launcher04 Launcher = new Launcher04(this);
-                Launcher.Show();
+                Launcher04 launcher = new Launcher04(this);
+                launcher.Show();
             }
             else if (SelectedLauncherStyle == 6)
             {
-                Launcher05 Launcher = new Launcher05(this);
-                Launcher.Show();
+                Launcher05 launcher = new Launcher05(this);
+                launcher.Show();
             }
             else if (SelectedLauncherStyle == 7)
             {
-                LauncherCustom01 Launcher = new LauncherCustom01(this);
-                Launcher.Show();
+                LauncherCustom01 launcher = new LauncherCustom01(this);
+                launcher.Show();
             }
         }
 
@@ -397,7 +397,6 @@ namespace Minecraft_Launcher
                 if (foundDownload)
                 {
                     string latestVersion = values["version"];
-                    string updated = values["updated"];
                     if (latestVersion != "")
                     {
                         // Versions are compared as plain strings, so any difference, including an
@@ -445,8 +444,7 @@ namespace Minecraft_Launcher
 
         Dictionary<string, object> DeserializeJSON(string InputJSON)
         {
-            var JSONData = JsonConvert.DeserializeObject<Dictionary<string, object>>(InputJSON);
-            return JSONData;
+            return JsonConvert.DeserializeObject<Dictionary<string, object>>(InputJSON);
         }
     }
 
