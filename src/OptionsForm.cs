@@ -36,11 +36,7 @@ namespace Minecraft_Launcher
             foreach (Dictionary<String, Object> LauncherData in this.parent.LauncherList)
             {
                 // Parse information
-                int style = (int)LauncherData["Style"];
-                Image icon = (Image)LauncherData["Icon"];
                 string title = (string)LauncherData["Title"];
-                string subtitle = (string)LauncherData["Subtitle"];
-                Image preview = (Image)LauncherData["Preview"];
 
                 // Add title to listbox
                 this.comboBoxDefaultLauncher.Items.Add(title);
@@ -231,7 +227,7 @@ namespace Minecraft_Launcher
                 // KeyNotFoundException.
                 Newtonsoft.Json.Linq.JToken Downloads = (Newtonsoft.Json.Linq.JToken)Info["downloads"];
 
-                Dictionary<string, string> Downloads2 = new Dictionary<string, string>();
+                Dictionary<string, string> LauncherDownload = new Dictionary<string, string>();
                 bool SMLFound = false;
 
                 // Go through downloads
@@ -247,10 +243,10 @@ namespace Minecraft_Launcher
                         string Updated = (string)Download["updated"];
 
                         // Save info
-                        Downloads2.Add("version", Version);
+                        LauncherDownload.Add("version", Version);
                         // If two entries carry the id "MinecraftLauncher", the second Add throws
                         // ArgumentException on the duplicate key, and the catch block reports it.
-                        Downloads2.Add("updated", Updated);
+                        LauncherDownload.Add("updated", Updated);
 
                         // Mark as found
                         SMLFound = true;
@@ -260,8 +256,7 @@ namespace Minecraft_Launcher
                 // Check if sml was found
                 if (SMLFound == true)
                 {
-                    string DownloadVersion = Downloads2["version"];
-                    string DownloadUpdated = Downloads2["updated"];
+                    string DownloadVersion = LauncherDownload["version"];
 
                     if (DownloadVersion != "")
                     {
