@@ -160,7 +160,6 @@ namespace Minecraft_Launcher
         private void SetPanelLayout()
         {
             //Cascade the panels
-            int i = 0;
             int LayoutWidthCount = panelLauncherList.Size.Width / panelLauncher.Size.Width;
             int LayoutWidthCountUsed = 0;
             int LayoutHeightCountUsed = 0;
@@ -190,8 +189,6 @@ namespace Minecraft_Launcher
                     //Continue to next panel
                     LayoutWidthCountUsed++;
                 }
-
-                i++;
             }
         }
 
@@ -218,7 +215,7 @@ namespace Minecraft_Launcher
             }
             else
             {
-                panelLauncherList.VerticalScroll.Value = panelLauncherList.VerticalScroll.Value + -(e.Delta / 8);
+                panelLauncherList.VerticalScroll.Value = scroll;
             }
         }
 
