@@ -119,27 +119,17 @@ namespace Minecraft_Launcher
                     Response = Request.GetResponse();
                     //Stream from buffer
                     Stream ResponseStream = Response.GetResponseStream();
-                    long Length = 0;
-                    try
-                    {
-                        //size of resulting file
-                        Length = ResponseStream.Length;
-                    }
-                    catch { }
-                    long Save = 0;
                     byte[] Buffer = new byte[1024];
                     //Stream from read/write handle to disk
-                    using (FileStream DOWNLOADFILE = new FileStream(FilePath, FileMode.Create))
+                    using (FileStream DownloadFileStream = new FileStream(FilePath, FileMode.Create))
                     {
                         int bytesSize = 0;
                         // Copies in 1024-byte chunks until Read returns 0 at end of stream. A
                         // 2500-byte body takes three writes of 1024, 1024 and 452.
                         while ((bytesSize = ResponseStream.Read(Buffer, 0, Buffer.Length)) > 0)
                         {
-                            DOWNLOADFILE.Write(Buffer, 0, bytesSize);
+                            DownloadFileStream.Write(Buffer, 0, bytesSize);
                         }
-                        // Save and Length are recorded but never used afterwards.
-                        Save = DOWNLOADFILE.Length;
                     }
                     ResponseStream.Close();
                     Response.Close();
