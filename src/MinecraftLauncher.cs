@@ -399,15 +399,15 @@ namespace Minecraft_Launcher
             }
         }
 
-        private string GetJavaIndexUrl(string indexName, Dictionary<string, object> runtimeArray)
+        private string GetJavaIndexUrl(string indexName, Dictionary<string, object> runtimeDictionary)
         {
-            parent.Log("GetJavaIndexUrl(\"" + indexName + "\", \"" + runtimeArray.ToString() + "\")");
+            parent.Log("GetJavaIndexUrl(\"" + indexName + "\", \"" + runtimeDictionary.ToString() + "\")");
             // The runtime list is keyed first by platform name ("windows-x64" or "windows-x86")
             // and then by runtime name. Only the first entry's manifest URL is used. An empty
             // string means the runtime is absent and callers skip it.
-            if (runtimeArray.ContainsKey(minecraftJavaRuntimeSystemName))
+            if (runtimeDictionary.ContainsKey(minecraftJavaRuntimeSystemName))
             {
-                JObject javaRuntimeSystem = (JObject)runtimeArray[minecraftJavaRuntimeSystemName];
+                JObject javaRuntimeSystem = (JObject)runtimeDictionary[minecraftJavaRuntimeSystemName];
                 if (javaRuntimeSystem.ContainsKey(indexName))
                 {
                     JArray javaRuntimeIndex = (JArray)javaRuntimeSystem[indexName];
@@ -1363,7 +1363,7 @@ namespace Minecraft_Launcher
             gameArguments.Add("user_type", "mojang");
             gameArguments.Add("natives_directory", versionNativesPath);
             gameArguments.Add("launcher_name", "MinecraftLauncher");
-            gameArguments.Add("launcher_version", "0.1");
+            gameArguments.Add("launcher_version", parent.programVersion);
 
             gameArguments.Add("classpath", classPathString);
             gameArguments.Add("user_properties", "{}");
@@ -1717,7 +1717,7 @@ namespace Minecraft_Launcher
             String entryAssemblyPath = Assembly.GetEntryAssembly().Location;
             // 7za.exe is looked up next to the entry assembly, and runs with the target folder as
             // its working directory, so "x" extracts there.
-            String workingDirectory = Path.GetDirectoryName(entryAssemblyPath);
+            String programDirectory = Path.GetDirectoryName(entryAssemblyPath);
 
             parent.Log("Attempting to unzip: " + arguments);
 
@@ -1734,7 +1734,7 @@ namespace Minecraft_Launcher
                 unZipStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 unZipStartInfo.CreateNoWindow = true;
                 unZipStartInfo.WorkingDirectory = inDirectory;
-                unZipStartInfo.FileName = (workingDirectory + "\\7za.exe");
+                unZipStartInfo.FileName = (programDirectory + "\\7za.exe");
                 unZipStartInfo.Arguments = arguments;
                 unZipStartInfo.UseShellExecute = false;
                 unZipStartInfo.RedirectStandardOutput = true;
