@@ -224,9 +224,7 @@ namespace Minecraft_Launcher
                 sr.Close();
             }
 
-            Dictionary<string, object> returnDictionary = this.DeserializeJSON(resultJSONString);
-
-            return returnDictionary;
+            return this.DeserializeJSON(resultJSONString);
         }
 
         public Dictionary<string, object> LoadCachedManifest(string manifestCachePath)
@@ -244,8 +242,7 @@ namespace Minecraft_Launcher
                 resultJSONString = "{}";
             }
 
-            Dictionary<string, object> returnDictionary = this.DeserializeJSON(resultJSONString);
-            return returnDictionary;
+            return this.DeserializeJSON(resultJSONString);
         }
 
         public void DownloadJavaRuntimes()
@@ -314,7 +311,7 @@ namespace Minecraft_Launcher
                     // downloaded file is compared against its hash.
                     if (!File.Exists(filePath))
                     {
-                        bool success = fileDownloader.Download(fileURL, filePath, false);
+                        fileDownloader.Download(fileURL, filePath, false);
                         this.RemoveIfSha1Mismatch(filePath, fileSha1);
                     }
                 }
@@ -942,7 +939,7 @@ namespace Minecraft_Launcher
                             if (!File.Exists(localObjectPath))
                             {
                                 parent.Log("Downloading " + assetHash + " to assets\\objects\\" + assetHashFirst2Chars + "\\" + assetHash);
-                                bool success = fileDownloader.Download(assetUrl, localObjectPath, false);
+                                fileDownloader.Download(assetUrl, localObjectPath, false);
                                 // The asset hash doubles as the expected SHA1. A corrupt download
                                 // is deleted here, so the next run sees it as missing and fetches
                                 // it again.
@@ -977,7 +974,7 @@ namespace Minecraft_Launcher
                                         // the download but does not copy the file, so the copy
                                         // happens on a later run.
                                         parent.Log("ERROR HAVE TO DOWNLOAD " + assetHash + " to " + key.Replace("/", "\\"));
-                                        bool success = fileDownloader.Download(assetUrl, localObjectPath, false);
+                                        fileDownloader.Download(assetUrl, localObjectPath, false);
                                         this.RemoveIfSha1Mismatch(localObjectPath, assetHash);
                                     }
                                 }
@@ -1110,7 +1107,7 @@ namespace Minecraft_Launcher
                                     if (!File.Exists(localLibraryPath))
                                     {
                                         parent.Log("Downloading library " + artifactUrl + " to " + artifactPathWindows);
-                                        bool success = fileDownloader.Download(artifactUrl, localLibraryPath, false);
+                                        fileDownloader.Download(artifactUrl, localLibraryPath, false);
                                         this.RemoveIfSha1Mismatch(localLibraryPath, artifactSha1);
                                     }
 
@@ -1189,7 +1186,7 @@ namespace Minecraft_Launcher
                                         if (!File.Exists(localNativePath))
                                         {
                                             parent.Log("Downloading natives " + nativeUrl + " to " + nativePathWindows);
-                                            bool success = fileDownloader.Download(nativeUrl, localNativePath, false);
+                                            fileDownloader.Download(nativeUrl, localNativePath, false);
                                             this.RemoveIfSha1Mismatch(localNativePath, nativeSha1);
                                         }
 
@@ -1243,7 +1240,7 @@ namespace Minecraft_Launcher
             // the entry still queued.
             while (downloadVersionCodes.Count > 0) {
                 string versionCode = downloadVersionCodes[0];
-                Dictionary<String, String> versionInfo = this.DownloadVersionFiles(versionCode);
+                this.DownloadVersionFiles(versionCode);
             }
         }
 
@@ -1441,9 +1438,6 @@ namespace Minecraft_Launcher
                 }
                 
 
-                string jvmArgumentString = jvmArgumentsString;
-                string gameArgumentString = gameArgumentsString;
-
                 // Garbage collector optimized for a 2GB heap
                 string jvmMemoryAndCollector = "-Xmx2G -XX:+UnlockExperimentalVMOptions -XX:+UseG1GC -XX:G1NewSizePercent=20 -XX:G1ReservePercent=20 -XX:MaxGCPauseMillis=50 -XX:G1HeapRegionSize=32M";
 
@@ -1490,19 +1484,19 @@ namespace Minecraft_Launcher
                 {
                     if (gameArguments[key].Contains(" "))
                     {
-                        jvmArgumentString = jvmArgumentString.Replace(("${" + key + "}"), ("\"" + gameArguments[key] + "\""));
-                        gameArgumentString = gameArgumentString.Replace(("${" + key + "}"), ("\"" + gameArguments[key] + "\""));
+                        jvmArgumentsString = jvmArgumentsString.Replace(("${" + key + "}"), ("\"" + gameArguments[key] + "\""));
+                        gameArgumentsString = gameArgumentsString.Replace(("${" + key + "}"), ("\"" + gameArguments[key] + "\""));
                     } else
                     {
-                        jvmArgumentString = jvmArgumentString.Replace(("${" + key + "}"), gameArguments[key]);
-                        gameArgumentString = gameArgumentString.Replace(("${" + key + "}"), gameArguments[key]);
+                        jvmArgumentsString = jvmArgumentsString.Replace(("${" + key + "}"), gameArguments[key]);
+                        gameArgumentsString = gameArgumentsString.Replace(("${" + key + "}"), gameArguments[key]);
                     }
                 }
 
                 // Order of the launch line: JVM options, then the fixed memory and collector
                 // options, then the main class, then the game arguments. Options placed after the
                 // main class would reach the game, not the JVM.
-                String launchString = jvmArgumentString + " " + jvmMemoryAndCollector + " " + versionMainClassString + " " + gameArgumentString;
+                String launchString = jvmArgumentsString + " " + jvmMemoryAndCollector + " " + versionMainClassString + " " + gameArgumentsString;
 
                 parent.Log("assets_root: " + gameArguments["assets_root"]);
                 // The access token is masked before logging. Replace swaps every occurrence of
@@ -1674,8 +1668,7 @@ namespace Minecraft_Launcher
 
         private Dictionary<string, object> DeserializeJSON(string InputJSON)
         {
-            Dictionary<string, object> outputDictionary = JsonConvert.DeserializeObject<Dictionary<string, object>>(InputJSON);
-            return outputDictionary;
+            return JsonConvert.DeserializeObject<Dictionary<string, object>>(InputJSON);
         }
 
         private void RemoveIfSha1Mismatch(string filePath, string expectedSha1)
@@ -1708,8 +1701,7 @@ namespace Minecraft_Launcher
 
         private string SerializeJSON(Dictionary<string, object> InputDictionary)
         {
-            string outputString = JsonConvert.SerializeObject(InputDictionary);
-            return outputString;
+            return JsonConvert.SerializeObject(InputDictionary);
         }
 
         public String PerformZipFunction(String arguments, String inDirectory)
