@@ -74,7 +74,7 @@ namespace Minecraft_Launcher
                 // The default-version key follows the tile's position in LauncherList, not its
                 // Style value: the first entry reads "Launcher0DefaultVersion". Reordering the
                 // list changes which setting each tile shows.
-                string DefaultLauncherVersion = parent.settingsManager.GetSetting(("Launcher" + i) + "DefaultVersion");
+                string LauncherDefaultVersion = parent.settingsManager.GetSetting(("Launcher" + i) + "DefaultVersion");
                 Image LauncherPreview = (Image)LauncherData["Preview"];
 
                 //Panel
@@ -135,7 +135,7 @@ namespace Minecraft_Launcher
                 labelDV.Location = labelLauncherDefaultVersion.Location;
                 labelDV.Font = labelLauncherDefaultVersion.Font;
                 labelDV.ForeColor = labelLauncherDefaultVersion.ForeColor;
-                labelDV.Text = DefaultLauncherVersion;
+                labelDV.Text = LauncherDefaultVersion;
                 labelDV.AutoSize = false;
                 labelDV.TextAlign = labelLauncherDefaultVersion.TextAlign;
 
