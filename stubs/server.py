@@ -143,7 +143,8 @@ class Handler(BaseHTTPRequestHandler):
             self.handle_one_request()
 
     def do_GET(self):
-        if urlsplit(self.path).path == "/cut-short":
+        path = urlsplit(self.path).path
+        if path == "/cut-short":
             # A chunked body that ends inside its first chunk, as a download broken off midway does.
             self.protocol_version = "HTTP/1.1"
             self.send_response(200)
@@ -152,7 +153,7 @@ class Handler(BaseHTTPRequestHandler):
             self.wfile.write(b"1000\r\n" + b"x" * 1024)
             self.close_connection = True
             return
-        data = files.get(urlsplit(self.path).path)
+        data = files.get(path)
         self.send_response(200 if data is not None else 404)
         self.send_header("Content-Length", str(len(data or b"")))
         self.end_headers()
